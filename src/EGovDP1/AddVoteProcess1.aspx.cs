@@ -54,7 +54,7 @@ namespace EGovDP1
         private void Button1_Click(object sender, System.EventArgs e)
         {
 
-            SqlConnection conn = new SqlConnection("Data Source=(local);Initial catalog=admin;integrated security=sspi");
+            SqlConnection conn = new SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["Con"]);
             SqlCommand cmd=conn.CreateCommand();
 				
             cmd.CommandType = CommandType.StoredProcedure;

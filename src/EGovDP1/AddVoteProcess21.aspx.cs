@@ -51,7 +51,7 @@ namespace EGovDP1
         {
             
             
-            SqlConnection conn=new SqlConnection("Data Source=(local);integrated security=sspi;initial catalog=admin;");
+            SqlConnection conn=new SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["Con"]);
             string qurey="Insert into Party(PartyName,PartyDesc,VoteProcessID)values(@PartyName,@PartyDesc,@VoteProcessID)";
            
         

@@ -114,7 +114,7 @@ namespace EGovDP1 {
 			lbBids.DataSource=ds;
 				
 			lbBids.DataTextField="TenderName";
-			lbBids.DataValueField="TenderID";
+			lbBids.DataValueField="BidID";
 			DataBind();
 		}
 

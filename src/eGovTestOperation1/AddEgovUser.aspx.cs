@@ -36,7 +36,7 @@ namespace eGovTestOperation1
 		{
 			if(IsPostBack==false)
 			{
-				SqlConnection sqlConnection1 = new SqlConnection("Data Source=(Local);Integrated Security=SSPI;Initial Catalog=Admin"); 
+				SqlConnection sqlConnection1 = new SqlConnection(ConfigurationSettings.AppSettings["Con"]); 
 				SqlCommand sqlCommand1 = sqlConnection1.CreateCommand();
 				sqlCommand1.CommandType=CommandType.Text;
 				sqlCommand1.CommandText="Select GroupID,GroupName from [Group]";

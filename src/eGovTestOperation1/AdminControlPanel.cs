@@ -57,19 +57,19 @@ namespace eGovTestOperation1
             {
              
                 case 0:
-                    Response.Redirect("");
+                    Response.Redirect("AddGroup.aspx");
                     break;
                 case 1:
-                    Response.Redirect("");
+                    Response.Redirect("AddEgovUser.aspx");
                     break;
                 case 2:
-                    Response.Redirect("");
+                    Response.Redirect("AddServiceW0.aspx");
                     break;
                 case 3:
-                    Response.Redirect("");
+                    Response.Redirect("AddTender_step0.aspx");
                     break;
                 case 4:
-                    Response.Redirect("");
+                    Response.Redirect("AddServerUser0.aspx");
                 break;
             }
         }

@@ -40,11 +40,13 @@ namespace eGovTestOperation1
             SqlConnection conn=new SqlConnection(Connection);
             SqlCommand cmd=conn.CreateCommand();
             cmd.CommandType=CommandType.Text;
-            cmd.CommandText="select eg.serverid,gs.servername from egovobject eg inner join groupserver gs  as eg.serverid=gs.serverid where eg.EGOwnerID=@EGOwnerID";
+            cmd.CommandText="select eg.serverid,gs.servername from egovobject eg inner join groupserver gs  on eg.serverid=gs.serverid where eg.EGOwnerID=@EGOwnerID";
             cmd.Parameters.Add(new SqlParameter("@EGOwnerID",txtServiceID.Text));
             
             SqlDataAdapter da=new SqlDataAdapter();
             DataSet ds=new DataSet();
+            da.SelectCommand=cmd;
+            da.Fill(ds,"GetServerID");
             DataRow dr=ds.Tables["GetServerID"].Rows[0];
                 
             cmd.CommandText="select servername from ministryserver where serverid=@serverid and EGOwnerID=@EGOwnerID";
@@ -150,7 +152,7 @@ namespace eGovTestOperation1
             
             string s=txtSrviceName.Text;
             int i=Convert.ToInt16(txtColCount.Text);
-            string Connection="Data Source=(Local);Integrated Security=SSPI;Initial Catalog=Admin;";
+            string Connection=ConfigurationSettings.AppSettings["Con"];
             SqlConnection conn=new SqlConnection(Connection);
 
             SqlCommand cmd=conn.CreateCommand();

@@ -46,7 +46,7 @@ namespace egovDevelop1
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string connStr= "Initial Catalog=Admin;Data Source=localhost;integrated security=SSPI;";
+			string connStr= System.Configuration.ConfigurationSettings.AppSettings["Con"];
 				SqlConnection sqlConnection1 = new SqlConnection(connStr);
 				SqlCommand sqlCommand1 = sqlConnection1.CreateCommand();
 				sqlCommand1.CommandType=CommandType.StoredProcedure;

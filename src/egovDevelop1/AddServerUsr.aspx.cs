@@ -30,7 +30,7 @@ namespace egovDevelop1
 			txtServerID.Text=Request["output2"];
 			if(IsPostBack==false)
 			{
-				SqlConnection sqlConnection1 = new SqlConnection("Data Source=(local);Integrated security=sspi;initial catalog=admin");
+				SqlConnection sqlConnection1 = new SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["Con"]);
 				SqlCommand sqlCommand1 = sqlConnection1.CreateCommand();
 				sqlCommand1.CommandType=CommandType.Text;
 				sqlCommand1.CommandText="Select * from groupserver where GroupID=@GroupID";
@@ -75,16 +75,16 @@ namespace egovDevelop1
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string strCon="Data Source=(local);Integrated security=sspi;initial catalog=admin";
+			string strCon=System.Configuration.ConfigurationSettings.AppSettings["Con"];
 
 			SqlConnection SC=new SqlConnection(strCon); 
-			string strSQL="insert into (serverid,username,password) values(@serverid,@username,@password)";
+			string strSQL="insert into serveruser(serverid,username,password) values(@serverid,@username,@password)";
 			
 			SqlCommand SCmd=new SqlCommand(strSQL,SC);
 			SCmd.Parameters.Add(new SqlParameter("@serverid", SqlDbType.VarChar));
 			SCmd.Parameters.Add(new SqlParameter("@username", SqlDbType.VarChar));
 			SCmd.Parameters.Add(new SqlParameter("@password", SqlDbType.VarChar));
-			SCmd.Parameters["@serverid"].Value=ddlServerName.SelectedItem.ToString();
+			SCmd.Parameters["@serverid"].Value=ddlServerName.SelectedValue;
 			SCmd.Parameters["@username"].Value=txtUserName.Text;
 			SCmd.Parameters["@password"].Value=txtPassword.Text;
 			SC.Open();
