@@ -17,7 +17,7 @@ trap 'kill $pids 2>/dev/null; wait' EXIT
 mariadbd --no-defaults --datadir="$run/db" --socket="$run/db.sock" --port=3307 --bind-address=127.0.0.1 --user=root \
   --lower-case-table-names=1 --sql-mode=MSSQL --log-error="$run/db.log" &
 pids="$pids $!"
-until mariadb-admin --no-defaults -S "$run/db.sock" -uroot ping >/dev/null 2>&1; do sleep 0.5; done
+timeout 60 sh -c "until mariadb-admin --no-defaults -S $run/db.sock -uroot ping >/dev/null 2>&1; do sleep 0.5; done"
 [ -z "$schema" ] || mariadb --no-defaults -S "$run/db.sock" -uroot < db/Admin.sql
 dotnet stubs/SqlServer/bin/SqlServer.dll "Server=127.0.0.1;Port=3307;User ID=root;AllowUserVariables=true" &
 pids="$pids $!"
@@ -25,6 +25,6 @@ MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0
 pids="$pids $!"
 nginx -p "$PWD/" -c nginx.conf &
 pids="$pids $!"
-until curl -sf -o /dev/null http://127.0.0.1:8080/ControlPanel.htm; do sleep 0.5; done
+timeout 120 sh -c "until curl -sf -o /dev/null http://127.0.0.1:8080/ControlPanel.htm; do sleep 0.5; done"
 echo "The site is at http://127.0.0.1:8080/ControlPanel.htm"
 if [ $# -gt 0 ]; then "$@"; else wait; fi
