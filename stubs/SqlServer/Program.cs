@@ -38,28 +38,29 @@ class Session
 
     public void Run()
     {
-        using (client)
-        using (conn)
+        try
         {
-            try
+            while (true)
             {
-                while (true)
+                var (type, body) = Receive();
+                var w = new BinaryWriter(new MemoryStream(), Encoding.Unicode);
+                switch (type)
                 {
-                    var (type, body) = Receive();
-                    var w = new BinaryWriter(new MemoryStream(), Encoding.Unicode);
-                    switch (type)
-                    {
-                        case 0x12: PreLogin(w); break;
-                        case 0x10: Login(body, w); break;
-                        case 0x01: Execute(w, false, BatchText(body), null, null); break;
-                        case 0x03: Rpc(body, w); break;
-                        default: throw new NotSupportedException("TDS packet type " + type);
-                    }
-                    Send(((MemoryStream)w.BaseStream).ToArray());
+                    case 0x12: PreLogin(w); break;
+                    case 0x10: Login(body, w); break;
+                    case 0x01: Execute(w, new MySqlCommand(BatchText(body), conn), null); break;
+                    case 0x03: Rpc(body, w); break;
+                    default: throw new NotSupportedException("TDS packet type " + type);
                 }
+                Send(((MemoryStream)w.BaseStream).ToArray());
             }
-            catch (EndOfStreamException) { }
-            catch (IOException) { }
+        }
+        catch (EndOfStreamException) { }
+        catch (IOException) { }
+        finally
+        {
+            conn?.Dispose();
+            client.Dispose();
         }
     }
 
@@ -160,7 +161,7 @@ class Session
         }
         for (int i = first; i < names.Count; i++)
             cmd.Parameters.Add(new MySqlParameter(names[i], values[i]) { Direction = outputs[i] ? ParameterDirection.Output : ParameterDirection.Input });
-        Execute(w, true, null, cmd, outputs);
+        Execute(w, cmd, outputs);
     }
 
     static object ReadValue(BinaryReader r)
@@ -168,44 +169,31 @@ class Session
         byte type = r.ReadByte();
         switch (type)
         {
-            case 0x26: case 0x6E: case 0x6F: // INTN, MONEYN, DATETIMN
+            case 0x26: case 0x6E: case 0x6F: // INTN (Int), MONEYN (Money), DATETIMN (DateTime)
             {
                 r.ReadByte();
-                byte length = r.ReadByte();
-                if (length == 0) return DBNull.Value;
-                if (type == 0x26) return length == 8 ? r.ReadInt64() : length == 4 ? r.ReadInt32() : length == 2 ? r.ReadInt16() : (object)r.ReadByte();
-                if (type == 0x6E) return length == 4 ? r.ReadInt32() / 10000m : (((long)r.ReadInt32() << 32) | r.ReadUInt32()) / 10000m;
-                if (length == 4) return new DateTime(1900, 1, 1).AddDays(r.ReadUInt16()).AddMinutes(r.ReadUInt16());
+                if (r.ReadByte() == 0) return DBNull.Value;
+                if (type == 0x26) return r.ReadInt32();
+                if (type == 0x6E) return (((long)r.ReadInt32() << 32) | r.ReadUInt32()) / 10000m;
                 return new DateTime(1900, 1, 1).AddDays(r.ReadInt32()).AddMilliseconds(r.ReadUInt32() * 10 / 3.0);
             }
-            case 0xA7: case 0xAF: case 0xE7: case 0xEF: // VARCHAR, CHAR, NVARCHAR, NCHAR
+            case 0xA7: case 0xE7: // VARCHAR, NVARCHAR
             {
-                ushort max = r.ReadUInt16();
-                r.ReadBytes(5);
-                byte[] bytes;
-                if (max == 0xFFFF)
-                {
-                    if (r.ReadUInt64() == ulong.MaxValue) return DBNull.Value;
-                    var plp = new MemoryStream();
-                    for (uint chunk; (chunk = r.ReadUInt32()) != 0;) plp.Write(r.ReadBytes((int)chunk));
-                    bytes = plp.ToArray();
-                }
-                else
-                {
-                    ushort length = r.ReadUInt16();
-                    if (length == 0xFFFF) return DBNull.Value;
-                    bytes = r.ReadBytes(length);
-                }
-                return type >= 0xE7 ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
+                r.ReadBytes(7);
+                ushort length = r.ReadUInt16();
+                if (length == 0xFFFF) return DBNull.Value;
+                var bytes = r.ReadBytes(length);
+                return type == 0xE7 ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
             }
             default:
                 throw new NotSupportedException("TDS parameter type " + type);
         }
     }
 
-    void Execute(BinaryWriter w, bool rpc, string text, MySqlCommand cmd, List<bool> outputs)
+    // Runs one command; outputs (one flag a parameter of the RPC) is null for a SQL batch.
+    void Execute(BinaryWriter w, MySqlCommand cmd, List<bool> outputs)
     {
-        cmd ??= new MySqlCommand(text, conn);
+        bool rpc = outputs != null;
         var result = new BinaryWriter(new MemoryStream(), Encoding.Unicode);
         try
         {
