@@ -92,9 +92,8 @@ public class JobTests
     public void J5_TenderResultsFilterByOverallAndShowABid()
     {
         int tender = Convert.ToInt32(Db.Scalar("insert tender(TenderName) values(@p0); select last_insert_id()", "Road" + Tag));
-        int good = Convert.ToInt32(Db.Scalar("insert biddp1(TenderID) values(@p0); select last_insert_id()", tender));
-        int poor = Convert.ToInt32(Db.Scalar("insert biddp1(TenderID) values(@p0); select last_insert_id()", tender));
-        Db.Rows("insert tenderresult(TenderID, TenderName, BidID, Overall) values(@p0, 'Road', @p1, 80), (@p0, 'Road', @p2, 40)", tender, good, poor);
+        int good = tender + 500000, poor = tender + 500001; // bid ids apart from tender ids
+        Db.Rows("insert biddp1(BidID, TenderID) values(@p1, @p0), (@p2, @p0); insert tenderresult(TenderID, TenderName, BidID, Overall) values(@p0, 'Road', @p1, 80), (@p0, 'Road', @p2, 40)", tender, good, poor);
         Db.Rows("insert tenderresultdetails select TenderProcessID, 'Price', 90 from tenderresult where BidID=@p0", good);
         var page = Page.Get("TenderResult2.aspx?Output1=" + tender);
         Assert.Equal(new[] { good.ToString(), poor.ToString() }, page.Options());
