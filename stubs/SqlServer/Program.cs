@@ -161,7 +161,7 @@ class Session
         }
         for (int i = first; i < names.Count; i++)
             cmd.Parameters.Add(new MySqlParameter(names[i], values[i]) { Direction = outputs[i] ? ParameterDirection.Output : ParameterDirection.Input });
-        Execute(w, cmd, outputs);
+        Execute(w, cmd, first);
     }
 
     static object ReadValue(BinaryReader r)
@@ -190,10 +190,10 @@ class Session
         }
     }
 
-    // Runs one command; outputs (one flag a parameter of the RPC) is null for a SQL batch.
-    void Execute(BinaryWriter w, MySqlCommand cmd, List<bool> outputs)
+    // Runs one command; firstOrdinal, the RPC's ordinal of cmd's first parameter, is null for a SQL batch.
+    void Execute(BinaryWriter w, MySqlCommand cmd, int? firstOrdinal)
     {
-        bool rpc = outputs != null;
+        bool rpc = firstOrdinal != null;
         var result = new BinaryWriter(new MemoryStream(), Encoding.Unicode);
         try
         {
@@ -212,12 +212,11 @@ class Session
             if (rpc)
             {
                 result.Write((byte)0x79); result.Write(0);
-                int offset = outputs.Count - cmd.Parameters.Count;
                 for (int i = 0; i < cmd.Parameters.Count; i++)
                 {
                     var p = cmd.Parameters[i];
                     if (p.Direction == ParameterDirection.Input) continue;
-                    result.Write((byte)0xAC); result.Write((ushort)(i + offset)); BVarChar(result, p.ParameterName);
+                    result.Write((byte)0xAC); result.Write((ushort)(i + firstOrdinal)); BVarChar(result, p.ParameterName);
                     result.Write((byte)1); result.Write(0); result.Write((ushort)1);
                     TypeInfo(result, p.Value?.GetType());
                     Value(result, p.Value);
@@ -255,22 +254,21 @@ class Session
             Value(w, reader.IsDBNull(i) ? null : reader.GetValue(i), reader.GetFieldType(i));
     }
 
-    // Whole numbers go as INTN, everything else as NVARCHAR(4000) text.
+    // Whole numbers (and a value of no type) go as INTN, everything else as NVARCHAR(4000) text.
     static int IntSize(Type t) =>
-        t == typeof(int) || t == typeof(short) || t == typeof(sbyte) || t == typeof(byte) || t == typeof(ushort) ? 4 :
+        t == null || t == typeof(int) || t == typeof(short) || t == typeof(sbyte) || t == typeof(byte) || t == typeof(ushort) ? 4 :
         t == typeof(long) || t == typeof(uint) || t == typeof(ulong) ? 8 : 0;
 
     static void TypeInfo(BinaryWriter w, Type t)
     {
-        int size = t == null ? 4 : IntSize(t);
+        int size = IntSize(t);
         if (size > 0) { w.Write((byte)0x26); w.Write((byte)size); }
         else { w.Write((byte)0xE7); w.Write((ushort)8000); w.Write(Collation); }
     }
 
     static void Value(BinaryWriter w, object value, Type t = null)
     {
-        t ??= value?.GetType();
-        int size = t == null ? 4 : IntSize(t);
+        int size = IntSize(t ?? value?.GetType());
         if (value == null || value is DBNull)
         {
             if (size > 0) w.Write((byte)0); else w.Write((ushort)0xFFFF);
