@@ -18,6 +18,7 @@ CREATE TABLE egovobject (EGOwnerID INT, serverid INT);
 CREATE TABLE groupserver (serverid INT AUTO_INCREMENT PRIMARY KEY, servername VARCHAR(50), GroupID INT, DataSource VARCHAR(100));
 CREATE TABLE ministryserver (serverid INT, servername VARCHAR(50), EGOwnerID INT);
 CREATE TABLE serveruser (serverid INT, username VARCHAR(50), password VARCHAR(50));
+CREATE TABLE pageregistry (PageValue VARCHAR(50), DateTime VARCHAR(10), IPAddress VARCHAR(50), UserName VARCHAR(50), [Group] INT);
 
 DELIMITER //
 CREATE PROCEDURE insertgroup(GroupName VARCHAR(100), Groupdesc VARCHAR(200), GroupEnum INT)

@@ -76,6 +76,7 @@ public class JobTests
         int service = AddService("Full name", "Birth date");
         Assert.Equal(new object[] { User.Value.Group, "Passport" + Tag, 2 }, Db.Rows("select serviceownerid, servicename, servicetype from servicedp1 where serviceid=@p0", service).Single());
         Assert.Equal(new[] { "Full name", "Birth date" }, Db.Rows("select ServiceItemName from serviceitemdp1 where ServiceID=@p0 order by ServiceItemID", service).Select(r => r[0]));
+        Assert.Equal("/AddServiceW0.aspx", Page.Get("AddServiceW1.aspx?GroupID=" + (User.Value.Group + 1)).Location); // not the signed-in group
     }
 
     [Fact]
@@ -86,6 +87,7 @@ public class JobTests
         var tender = Db.Rows("select TenderID, TenderOwnerID, TenderMoney, TenderEndDate from tender where TenderName=@p0", "Bridge" + Tag).Single();
         Assert.Equal("/AddTender_step2.aspx?Output1=" + tender[0], page.Location);
         Assert.Equal(new object[] { User.Value.Group, 1500.25m, new DateTime(2027, 3, 1) }, tender.Skip(1));
+        Assert.Equal("/AddTender_step0.aspx", Page.Get("AddTender_step1.aspx?GroupID=" + (User.Value.Group + 1)).Location);
     }
 
     [Fact]
@@ -100,8 +102,10 @@ public class JobTests
         page = page.Post("Filter", ("txtPercent", "50"));
         Assert.Equal(new[] { good.ToString() }, page.Options());
         page = page.Post("Show", ("lbBids", good.ToString()));
-        Assert.Equal("/TenderResult3.aspx?Output1=" + good, page.Location);
-        Assert.Contains("<td>Price</td><td>90</td>", page.Follow().Html);
+        Assert.Equal("/TenderResult3.aspx?Output1=" + good + "&Output3=" + tender, page.Location);
+        page = page.Follow();
+        Assert.Contains("<td>Price</td><td>90</td>", page.Html);
+        Assert.Equal("/TenderResult2.aspx?Output1=" + tender, page.Post("Back").Location);
     }
 
     [Fact]
@@ -124,9 +128,13 @@ public class JobTests
     [Fact]
     public void J8_AdminSignInShowsACopiedHomePage()
     {
-        var page = SignIn("Admin2.aspx", "txtPassword");
-        Assert.StartsWith("/temp/Home", page.Location);
-        Assert.Contains("Administrator's Home", page.Follow().Html);
+        // three sign-ins within a second: two of them share the clock's second
+        var pages = Enumerable.Range(0, 3).Select(i => SignIn("Admin2.aspx", "txtPassword")).ToArray();
+        Assert.All(pages, page => Assert.StartsWith("/temp/Home", page.Location));
+        Assert.Contains("Administrator's Home", pages[0].Follow().Html);
+        var names = pages.Select(page => page.Location.Split("Output1=")[1]).ToArray();
+        Assert.Equal(3, names.Distinct().Count());
+        Assert.Equal(User.Value.Name, Db.Scalar("select UserName from pageregistry where PageValue=@p0", names[2]));
     }
 
     [Fact]
@@ -163,6 +171,7 @@ public class JobTests
         Assert.Equal("/AddServerUsr.aspx?Output1=" + User.Value.Group, page.Location);
         page = page.Follow();
         Assert.Contains("<option value=\"" + server + "\">mail-db" + Tag + "</option>", page.Html);
+        Assert.Equal("/AddServerUser0.aspx", Page.Get("AddServerUsr.aspx?Output1=" + (User.Value.Group + 1)).Location);
         page.Post("Add", ("ddlServerName", server.ToString()), ("txtUserName", "postmaster" + Tag), ("txtPassword", "pw"));
         Assert.Equal(new object[] { server, "pw" }, Db.Rows("select serverid, password from serveruser where username=@p0", "postmaster" + Tag).Single());
     }
@@ -186,6 +195,8 @@ public class JobTests
         var service = SignIn("AddServiceW0.aspx", "txtPasssword", "wrong");
         Assert.Equal(HttpStatusCode.OK, service.Status);
         Assert.Contains("Add Service: sign in", service.Html);
+        Assert.Null(SignIn("AddTender_step0.aspx", "txtPassword", "wrong").Location);
+        Assert.Null(SignIn("AddServerUser0.aspx", "txtPassword", "wrong").Location);
         string temp = Path.Combine(AppContext.BaseDirectory, "..", "..", "src", "temp");
         int pages = Directory.GetFiles(temp).Length;
         var admin = SignIn("Admin2.aspx", "txtPassword", "wrong");

@@ -71,7 +71,7 @@ namespace EGovDP1
                 /*
                  * File Transfer Code
                  * */
-                string filnam=String.Format("Home{0}{1}{2}{3}xwe.aspx",System.DateTime.Now.DayOfYear,System.DateTime.Now.Month,System.DateTime.Now.Year,System.DateTime.Now.Second);
+                string filnam=String.Format("Home{0}{1}{2}{3}xwe.aspx",System.DateTime.Now.DayOfYear,System.DateTime.Now.Month,System.DateTime.Now.Year,System.DateTime.Now.Ticks);
                 string source1=Request.MapPath("Reusable.aspx");
                 string dest=Request.MapPath("temp");
                 string Stamp=String.Format("{0}/{1}/{2}",System.DateTime.Now.Month,System.DateTime.Now.Day,System.DateTime.Now.Year);
@@ -86,13 +86,13 @@ namespace EGovDP1
                 StringWriter stw=new StringWriter();
                 Server.Execute("temp\\"+filnam,stw);
                 
-                Response.Redirect("temp\\"+filnam+"?Output1="+filnam);
+                Response.Redirect("temp\\"+filnam+"?Output1="+filnam,false);
                 
                 /*
                  * Regestry
                  * */
                 
-                string ins="insert pageregistry(PageValue,DateTime,IPAddress,UserName,Group)values(@PageValue,@DateTime,@IPAddress,@UserName,@Group)";
+                string ins="insert pageregistry(PageValue,DateTime,IPAddress,UserName,[Group])values(@PageValue,@DateTime,@IPAddress,@UserName,@Group)";
                        
                 SqlCommand cmd_ins=new SqlCommand(ins,conn); 
                 cmd_ins.Parameters.Add(new SqlParameter("@PageValue",filnam));

@@ -87,7 +87,7 @@ namespace EGovDP1 {
 		{
 			
 			
-			Response.Redirect("TenderResult3.aspx?Output1=" +txtBidID.Text);
+			Response.Redirect("TenderResult3.aspx?Output1=" +txtBidID.Text + "&Output3=" + txtTenderID.Text);
 		
 		}
 

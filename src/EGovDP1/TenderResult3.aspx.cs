@@ -74,7 +74,7 @@ namespace EGovDP1 {
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("TenderResult2.aspx?Output1=" +txtBidID.Text);
+			Response.Redirect("TenderResult2.aspx?Output1=" +Request.QueryString["output3"]);
 		}
 	}
 }

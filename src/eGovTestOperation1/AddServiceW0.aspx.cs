@@ -81,6 +81,7 @@ namespace eGovTestOperation1
 				{
 					return;
 				}
+				Session["GroupID"]=Output1;
 					Response.Redirect("AddServiceW1.aspx?GroupID=" + Output1);
 			
 		}

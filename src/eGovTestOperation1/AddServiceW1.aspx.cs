@@ -35,6 +35,10 @@ namespace eGovTestOperation1
 		{
 			
 			txtMinistryID.Text=Request.QueryString["GroupID"];
+			if((string)Session["GroupID"]!=txtMinistryID.Text)
+			{
+				Response.Redirect("AddServiceW0.aspx");
+			}
 		
 			if(IsPostBack==false)
 			{
@@ -102,7 +106,7 @@ namespace eGovTestOperation1
 			
 
 		txtServiceType.Text=ddlServiceType.SelectedValue.ToString();
-				Response.Redirect("AddServiceW2.aspx?Output1=" + txtMinistryID.Text + "&Output2=" + ServiceName.Text + "&Output3=" + txtServiceType.Text + "&Output4=" + ddlServiceType.SelectedValue.ToString() + "&Output5=" + ddlServiceType.SelectedItem.ToString() + "&Output6=" + txtNumber.Text + "&Output7=" + Output7); 
+				Response.Redirect("AddServiceW2.aspx?Output1=" + txtMinistryID.Text + "&Output2=" + Server.UrlEncode(ServiceName.Text) + "&Output3=" + txtServiceType.Text + "&Output4=" + ddlServiceType.SelectedValue.ToString() + "&Output5=" + ddlServiceType.SelectedItem.ToString() + "&Output6=" + Server.UrlEncode(txtNumber.Text) + "&Output7=" + Output7); 
 		}
 
 		

@@ -77,6 +77,11 @@ namespace eGovTestOperation1
 				string Output1=Convert.ToString(sqlCommand1.Parameters["@groupid"].Value);
 				sqlConnection1.Close(); 
 
+				if(Output1=="")
+				{
+					return;
+				}
+				Session["GroupID"]=Output1;
 					Response.Redirect("AddTender_step1.aspx?GroupID=" + Output1);
  
 			

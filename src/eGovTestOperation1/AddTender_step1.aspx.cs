@@ -36,6 +36,10 @@ namespace eGovTestOperation1
 			{
 			
 			txttenderOwner.Text = Request.QueryString["GroupID"]; 
+			if((string)Session["GroupID"]!=txttenderOwner.Text)
+			{
+				Response.Redirect("AddTender_step0.aspx");
+			}
 		
 			if(IsPostBack==false)
 			{

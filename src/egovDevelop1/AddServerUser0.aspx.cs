@@ -66,6 +66,11 @@ namespace egovDevelop1
 					string Output1=Convert.ToString(sqlCommand1.Parameters["@GroupID"].Value);
 					sqlConnection1.Close();
 
+					if(Output1=="")
+					{
+						return;
+					}
+					Session["GroupID"]=Output1;
                	Response.Redirect("AddServerUsr.aspx?Output1=" + Output1 + "");
 		}
 	}

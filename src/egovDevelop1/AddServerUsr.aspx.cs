@@ -27,6 +27,10 @@ namespace egovDevelop1
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			txtGroupID.Text=Request["output1"];
+			if((string)Session["GroupID"]!=txtGroupID.Text)
+			{
+				Response.Redirect("AddServerUser0.aspx");
+			}
 			txtServerID.Text=Request["output2"];
 			if(IsPostBack==false)
 			{
