@@ -9,7 +9,6 @@ namespace EGovDP1 {
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
 	
-	using System;
 
 	/// <summary>
 	///		Summary description for TenderResult2.

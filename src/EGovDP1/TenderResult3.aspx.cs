@@ -10,7 +10,6 @@ namespace EGovDP1 {
     using System.Web.UI.HtmlControls;
 	
 	
-	using System;
 
 	/// <summary>
 	///		Summary description for TenderResult3.

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 using System.Data.SqlClient;
 using System.Configuration;	
-using System.Configuration;
 
 namespace eGovTestOperation1
 {
