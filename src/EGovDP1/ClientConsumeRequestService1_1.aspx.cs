@@ -146,9 +146,9 @@ namespace EGovDP1
             {
                 DataRow dr1=ds1.Tables["insert"].NewRow();
                 Control ctl=Panel1.FindControl(String.Format("{0}",i));          
-                dr1["ServiceItemID"]=String.Format("{0}",((EGovLabelValue)ctl).ServiceItemID );
+                dr1["ServiceItemID"]=((EGovLabelValue)ctl).ServiceItemID;
                 dr1["ServiceConsumeID"]=id ;
-                dr1["ServiceItemValue"]=String.Format("{0}",((EGovLabelValue)ctl).ServiceItemName);
+                dr1["ServiceItemValue"]=((EGovLabelValue)ctl).ServiceItemName;
                 ds1.Tables["insert"].Rows.Add(dr1);
                 Response.Output.WriteLine("{0}",((EGovLabelValue)ctl).Label);
                 

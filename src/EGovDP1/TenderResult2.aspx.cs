@@ -92,7 +92,7 @@ namespace EGovDP1 {
 
 		private void lbBids_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			txtBidID.Text=lbBids.SelectedValue.ToString();
+			txtBidID.Text=lbBids.SelectedValue;
 		}
 
 		private void Button2_Click(object sender, System.EventArgs e)

@@ -70,7 +70,7 @@ namespace eGovTestOperation1
 				sqlCommand1.Parameters.Add(new SqlParameter("@GroupEnum", SqlDbType.Int));
 				sqlCommand1.Parameters["@GroupName"].Value=TextBox1.Text;
 				sqlCommand1.Parameters["@Groupdesc"].Value=TextBox2.Text;	
-				sqlCommand1.Parameters["@GroupEnum"].Value=DropDownList1.SelectedValue.ToString();
+				sqlCommand1.Parameters["@GroupEnum"].Value=DropDownList1.SelectedValue;
 				sqlConnection1.Open();
 				
 				sqlCommand1.ExecuteNonQuery();

@@ -92,7 +92,7 @@ namespace eGovTestOperation1
 			sqlCommand1.Parameters["@serviceownerid"].Value=txtMinistryID.Text;
 			sqlCommand1.Parameters["@servicename"].Value=ServiceName.Text;
 			sqlCommand1.Parameters["@servicedesc"].Value=ServiceDesc.Text;
-			sqlCommand1.Parameters["@Servicetype"].Value=ddlServiceType.SelectedValue.ToString();
+			sqlCommand1.Parameters["@Servicetype"].Value=ddlServiceType.SelectedValue;
  
 		
 			sqlConnection1.Open();
@@ -104,8 +104,8 @@ namespace eGovTestOperation1
 
 			
 
-		txtServiceType.Text=ddlServiceType.SelectedValue.ToString();
-				Response.Redirect("AddServiceW2.aspx?Output1=" + txtMinistryID.Text + "&Output2=" + Server.UrlEncode(ServiceName.Text) + "&Output3=" + txtServiceType.Text + "&Output4=" + ddlServiceType.SelectedValue.ToString() + "&Output5=" + ddlServiceType.SelectedItem.ToString() + "&Output6=" + Server.UrlEncode(txtNumber.Text) + "&Output7=" + Output7); 
+		txtServiceType.Text=ddlServiceType.SelectedValue;
+				Response.Redirect("AddServiceW2.aspx?Output1=" + txtMinistryID.Text + "&Output2=" + Server.UrlEncode(ServiceName.Text) + "&Output3=" + txtServiceType.Text + "&Output4=" + ddlServiceType.SelectedValue + "&Output5=" + ddlServiceType.SelectedItem.ToString() + "&Output6=" + Server.UrlEncode(txtNumber.Text) + "&Output7=" + Output7); 
 		}
 
 		

@@ -47,7 +47,7 @@ namespace eGovTestOperation1
         private void ddlExplore_SelectedIndexChanged(object sender, System.EventArgs e)
         {
            
-            this.txtExploreItem.Text=this.ddlExplore.SelectedValue.ToString();
+            this.txtExploreItem.Text=this.ddlExplore.SelectedValue;
         }
 
         private void Button1_Click(object sender, System.EventArgs e)

@@ -79,18 +79,18 @@ namespace eGovTestOperation1
                 TextBox txtLabel=new TextBox();
 
                 txtLabel.ReadOnly=true;
-                txtLabel.Text=ds.Tables[String.Format("{0}",Temp)].Columns[j].ColumnName;
+                txtLabel.Text=ds.Tables[Temp].Columns[j].ColumnName;
                 TextBox txtValue=new TextBox();
                 if (txtLabel.Text=="UNN")
                 {
 
-                    txtValue.ID=ds.Tables[String.Format("{0}",Temp)].Columns[j].ToString();
+                    txtValue.ID=ds.Tables[Temp].Columns[j].ToString();
                     txtValue.Text=txtUNN.Text;
                     txtValue.ReadOnly=true;
                 }
                 else
                 {
-                    txtValue.ID=ds.Tables[String.Format("{0}",Temp)].Columns[j].ToString();
+                    txtValue.ID=ds.Tables[Temp].Columns[j].ToString();
                 }
                 /*
                  * Some Control
@@ -176,7 +176,7 @@ namespace eGovTestOperation1
                 
 				 }
                 
-				 TextBox txt=(TextBox)Panel1.FindControl(String.Format("{0}",ds.Tables[txtSrviceName.Text].Columns[j].ColumnName));
+				 TextBox txt=(TextBox)Panel1.FindControl(ds.Tables[txtSrviceName.Text].Columns[j].ColumnName);
 				 ins+=QuoteName(txt.ID);
 			
 			 }
@@ -192,7 +192,7 @@ namespace eGovTestOperation1
                 
 				 }
                 
-				 TextBox txt=(TextBox)Panel1.FindControl(String.Format("{0}",ds.Tables[s].Columns[j].ToString()));
+				 TextBox txt=(TextBox)Panel1.FindControl(ds.Tables[s].Columns[j].ToString());
 				 ins+="@p"+j;
 				 cmd.Parameters.Add(new SqlParameter("@p"+j,txt.Text));
 			
