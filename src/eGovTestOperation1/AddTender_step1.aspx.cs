@@ -110,8 +110,7 @@ namespace eGovTestOperation1
 				sqlCommand1.ExecuteNonQuery();
    
 			
-				string tenderID="";
-				tenderID=Convert.ToString(sqlCommand1.Parameters["@TenderID"].Value);
+				string tenderID=Convert.ToString(sqlCommand1.Parameters["@TenderID"].Value);
 
 				sqlConnection1.Close();
 

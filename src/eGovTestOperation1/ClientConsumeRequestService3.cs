@@ -150,22 +150,18 @@ namespace eGovTestOperation1
              * FillUp sub B's
              * */
             
-            string s=txtSrviceName.Text;
             int i=Convert.ToInt16(txtColCount.Text);
             string Connection=ConfigurationSettings.AppSettings["Con"];
             SqlConnection conn=new SqlConnection(Connection);
 
             SqlCommand cmd=conn.CreateCommand();
-            string Temp="";
-            Temp="Select * from "+QuoteName(txtSrviceName.Text);
             cmd.CommandType=CommandType.Text;
-            cmd.CommandText=Temp;
+            cmd.CommandText="Select * from "+QuoteName(txtSrviceName.Text);
             DataSet ds = new DataSet();
             SqlDataAdapter da=new SqlDataAdapter();
             da.SelectCommand=cmd;
             da.Fill (ds,txtSrviceName.Text);
-			 string ins="";
-			 ins="Insert into "+QuoteName(txtSrviceName.Text)+"(";
+			 string ins="Insert into "+QuoteName(txtSrviceName.Text)+"(";
 			 for(int j=0;j<i;j++)
 			 {
 			 
@@ -192,7 +188,7 @@ namespace eGovTestOperation1
                 
 				 }
                 
-				 TextBox txt=(TextBox)Panel1.FindControl(ds.Tables[s].Columns[j].ToString());
+				 TextBox txt=(TextBox)Panel1.FindControl(ds.Tables[txtSrviceName.Text].Columns[j].ToString());
 				 ins+="@p"+j;
 				 cmd.Parameters.Add(new SqlParameter("@p"+j,txt.Text));
 			
