@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using Xunit;
 
-// One test a job of shared/jobs.md through the started site, then the error paths the jobs rest on.
+// One test a job through the started site, then the error paths the jobs rest on.
 public class JobTests
 {
     static readonly string Tag = DateTime.Now.Ticks.ToString();
@@ -44,7 +44,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J0_HubReachesEveryStartAndCancelReturnsToIt()
+    public void HubReachesEveryStartAndCancelReturnsToIt()
     {
         var hub = Page.Get("ControlPanel.htm");
         var links = System.Text.RegularExpressions.Regex.Matches(hub.Html, "href=\"([^\"]+)\"").Select(m => m.Groups[1].Value).ToList();
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_AddGroupStoresItAndClearsTheBoxes()
+    public void AddGroupStoresItAndClearsTheBoxes()
     {
         var (page, group) = AddGroup("Health" + Tag);
         Assert.Equal(new object[] { "About Health" + Tag, 2 }, Db.Rows("select Groupdesc, GroupEnum from [Group] where GroupID=@p0", group).Single());
@@ -62,7 +62,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_AddUserPicksAListedGroup()
+    public void AddUserPicksAListedGroup()
     {
         int group = AddGroup("Transport" + Tag).Group;
         Assert.Contains(group.ToString(), Page.Get("AddEgovUser.aspx").Options());
@@ -71,7 +71,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_AddServiceStoresTheServiceAndOneItemAProperty()
+    public void AddServiceStoresTheServiceAndOneItemAProperty()
     {
         int service = AddService("Full name", "Birth date");
         Assert.Equal(new object[] { User.Value.Group, "Passport" + Tag, 2 }, Db.Rows("select serviceownerid, servicename, servicetype from servicedp1 where serviceid=@p0", service).Single());
@@ -80,7 +80,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_AddTenderGoesOnWithItsId()
+    public void AddTenderGoesOnWithItsId()
     {
         var page = SignIn("AddTender_step0.aspx", "txtPassword").Follow()
             .Post("Add", ("txtTenderName", "Bridge" + Tag), ("txtTenderDesc", "A river bridge"), ("txtStartDate", "2027-01-01"), ("txtEndDate", "2027-03-01"), ("txtTenderStart", "2027-02-01"), ("txtTenderMoney", "1500.25"));
@@ -91,7 +91,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_TenderResultsFilterByOverallAndShowABid()
+    public void TenderResultsFilterByOverallAndShowABid()
     {
         int tender = Convert.ToInt32(Db.Scalar("insert tender(TenderName) values(@p0); select last_insert_id()", "Road" + Tag));
         int good = tender + 500000, poor = tender + 500001; // bid ids apart from tender ids
@@ -109,14 +109,14 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_OpenVoteProcessComesBackWithItsId()
+    public void OpenVoteProcessComesBackWithItsId()
     {
         int process = OpenVoteProcess();
         Assert.Equal(new object[] { "City council", User.Value.Group, "2027-01-31" }, Db.Rows("select VoteProcessDesc, VoteProcessOwnerID, VoteEnddate from voteprocess where ProcessID=@p0", process).Single());
     }
 
     [Fact]
-    public void J7_AddPartiesThenFinish()
+    public void AddPartiesThenFinish()
     {
         int process = OpenVoteProcess();
         var page = Page.Get("AddVoteProcess2.aspx?Output2=" + process).Post("Add Party", ("txtpartyname", "Greens"), ("txtpartydesc", "Parks"));
@@ -126,7 +126,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_AdminSignInShowsACopiedHomePage()
+    public void AdminSignInShowsACopiedHomePage()
     {
         // three sign-ins within a second: two of them share the clock's second
         var pages = Enumerable.Range(0, 3).Select(i => SignIn("Admin2.aspx", "txtPassword")).ToArray();
@@ -138,7 +138,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_RequestServiceStoresWhatWasTypedForEachItem()
+    public void RequestServiceStoresWhatWasTypedForEachItem()
     {
         int service = AddService("Full name", "City");
         var items = Db.Rows("select ServiceItemID from serviceitemdp1 where ServiceID=@p0 order by ServiceItemID", service).Select(r => r[0]).ToArray();
@@ -151,7 +151,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_FillServiceTableWritesARowWithTheUnn()
+    public void FillServiceTableWritesARowWithTheUnn()
     {
         string table = "birth" + Tag;
         int service = 900000 + (int)(DateTime.Now.Ticks % 90000);
@@ -164,7 +164,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_AddServerUserForOneOfTheGroupsServers()
+    public void AddServerUserForOneOfTheGroupsServers()
     {
         int server = Convert.ToInt32(Db.Scalar("insert groupserver(servername, GroupID, DataSource) values('mail', @p0, @p1); select last_insert_id()", User.Value.Group, "mail-db" + Tag));
         var page = SignIn("AddServerUser0.aspx", "txtPassword");
@@ -182,7 +182,7 @@ public class JobTests
     [InlineData("2", "2", "/AddServiceW0.aspx")]
     [InlineData("3", "3", "/AddTender_step0.aspx")]
     [InlineData("4", "4", "/AddServerUser0.aspx")]
-    public void J12_AdminControlPanelGoesToTheArea(string area, string shown, string first)
+    public void AdminControlPanelGoesToTheArea(string area, string shown, string first)
     {
         var page = Page.Get("AdminControlPanel.aspx").Post(null, ("ddlExplore", area), ("__EVENTTARGET", "ddlExplore"));
         Assert.Equal(shown, page.Box("txtExploreItem"));
